@@ -16,8 +16,8 @@ namespace SpookySort
         private void Awake() => StartCoroutine("Call");
         private IEnumerator Call()
         {
-           // Waits for the service locator and save loader before any faction lookup.
-           yield return new WaitUntil(() => FindObjectOfType<ServiceLocator>() != null);
+            // Waits for the service locator and save loader before any faction lookup.
+            yield return new WaitUntil(() => FindObjectOfType<ServiceLocator>() != null);
             yield return new WaitUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null);
             yield return new WaitForSeconds(0.01f);
             Debug.Log("Loading SpookySort!");
